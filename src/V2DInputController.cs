@@ -112,6 +112,7 @@ public class V2DInputController : MonoBehaviour
 		// These are static and survive scene loads, so each level resets them here. The fuel timer
 		// starts at 15 seconds.
 		V2DInputController.timer_feul = 15f;
+		V2DInputController.i1 = V2DInputController.i2 = V2DInputController.i3 = V2DInputController.i4 = V2DInputController.i5 = 0;
 		this.vbool = true;
 		this.RequestInterstitial();
 		// Allows at most one interstitial per scene load. The show sites clear it.
@@ -141,9 +142,10 @@ public class V2DInputController : MonoBehaviour
 		}
 		if (colliders.gameoverbool1)
 		{
-			// The flag is not cleared here, so this runs every frame while it stays set.
+			// Cleared here like the flags above, so the crash sound plays once.
 			base.audio.Play(5000uL);
 			base.audio.PlayOneShot(this.crashed_sound);
+			colliders.gameoverbool1 = false;
 		}
 		if (this.display_digit_bool)
 		{
