@@ -149,8 +149,9 @@ public class Play : IDisposable
 	[Fact]
 	public void FinishingWithMoreThanTwoThirdsOfTheFuelSavesIt()
 	{
+		this.Prefs = string.Empty;
 		this.Run("1", "wait 4.8", "enter car finishline", "wait 1.1");
-		Assert.False(File.Exists(Path.Combine(this.folder, "PlayerPrefs.txt")) && this.Prefs.Contains("50 percent feul=1"));
+		Assert.DoesNotContain("50 percent feul", this.Prefs);
 		this.Run("1", "wait 4.6", "enter car finishline", "wait 1.1");
 		Assert.Contains("50 percent feul=1", this.Prefs);
 	}
