@@ -1,5 +1,5 @@
 // Stand-in for the Unity engine's PlayerPrefs: kept in PlayerPrefs.txt in the working folder, one
-// key=value a line, read on each call, so saved data lasts from run to run and may be edited.
+// key=value a line, read once a run and written on each change, so saved data lasts from run to run.
 using System.Collections.Generic;
 using System.Globalization;
 using System.IO;
@@ -10,6 +10,8 @@ namespace UnityEngine
 	public static class PlayerPrefs
 	{
 		private const string file = "PlayerPrefs.txt";
+
+		private static Dictionary<string, string> prefs = PlayerPrefs.Load();
 
 		private static Dictionary<string, string> Load()
 		{
@@ -30,7 +32,7 @@ namespace UnityEngine
 
 		public static string GetString(string key)
 		{
-			return PlayerPrefs.Load().TryGetValue(key, out string value) ? value : string.Empty;
+			return PlayerPrefs.prefs.TryGetValue(key, out string value) ? value : string.Empty;
 		}
 
 		public static int GetInt(string key)
@@ -47,9 +49,8 @@ namespace UnityEngine
 
 		public static void SetString(string key, string value)
 		{
-			Dictionary<string, string> prefs = PlayerPrefs.Load();
-			prefs[key] = value;
-			File.WriteAllLines(PlayerPrefs.file, prefs.Select((KeyValuePair<string, string> pref) => pref.Key + "=" + pref.Value));
+			PlayerPrefs.prefs[key] = value;
+			File.WriteAllLines(PlayerPrefs.file, PlayerPrefs.prefs.Select((KeyValuePair<string, string> pref) => pref.Key + "=" + pref.Value));
 		}
 
 		public static void SetInt(string key, int value)
