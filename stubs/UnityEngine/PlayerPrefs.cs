@@ -49,6 +49,11 @@ namespace UnityEngine
 
 		public static void SetString(string key, string value)
 		{
+			// The game sets some prefs every frame, so the file is written only when one changes.
+			if (PlayerPrefs.prefs.TryGetValue(key, out string old) && old == value)
+			{
+				return;
+			}
 			PlayerPrefs.prefs[key] = value;
 			File.WriteAllLines(PlayerPrefs.file, PlayerPrefs.prefs.Select((KeyValuePair<string, string> pref) => pref.Key + "=" + pref.Value));
 		}
