@@ -368,6 +368,7 @@ public class V2DInputController : MonoBehaviour
 			if (GUI.Button(new Rect((float)Screen.width * 0.6f, (float)Screen.height * 0.655f, (float)Screen.width * 0.13f, (float)Screen.height * 0.22f), string.Empty, this.gameplayskin.customStyles[2]))
 			{
 				Application.LoadLevel(0);
+				Time.timeScale = 1f;
 				this.ispause = false;
 			}
 			// Tried on every OnGUI call while paused, until the ad has loaded and been shown once.

@@ -171,6 +171,11 @@ public class Play : IDisposable
 		Assert.Contains("draw pauseBG at (168.0, 24.0, 480.0, 432.0)", output);
 		Assert.Equal(2, Count(output, "interstitial shown"));
 		Assert.Equal(new[] { "level 1 loaded", "level 1 loaded", "level 0 loaded" }, output.Where((string printed) => printed.StartsWith("level ")));
+		// Time is not printed, so this case plays the same way inside the test's own process.
+		Directory.SetCurrentDirectory(this.folder);
+		Console.SetIn(new StringReader("click 20 60\nwait 0.1\nclick 530 360\nwait 0.1\n"));
+		Program.Main(new[] { "1" });
+		Assert.Equal(1f, UnityEngine.Time.timeScale);
 	}
 
 	[Fact]
