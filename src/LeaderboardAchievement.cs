@@ -173,11 +173,19 @@ public class LeaderboardAchievement : MonoBehaviour
 		{
 			if (!Social.localUser.authenticated)
 			{
+				// Sign-in finishes later, so the UI is shown from its callback.
 				Social.localUser.Authenticate(delegate(bool success)
 				{
+					if (success)
+					{
+						Social.ShowAchievementsUI();
+					}
 				});
 			}
-			Social.ShowAchievementsUI();
+			else
+			{
+				Social.ShowAchievementsUI();
+			}
 		}
 		if (PlayerPrefs.GetInt("PostScore") == 1 && Social.localUser.authenticated)
 		{
@@ -212,9 +220,16 @@ public class LeaderboardAchievement : MonoBehaviour
 				{
 					Social.localUser.Authenticate(delegate(bool success)
 					{
+						if (success)
+						{
+							Social.ShowLeaderboardUI();
+						}
 					});
 				}
-				Social.ShowLeaderboardUI();
+				else
+				{
+					Social.ShowLeaderboardUI();
+				}
 			}
 		}
 	}
