@@ -192,6 +192,7 @@ public static class Program
 		}
 		Console.WriteLine("level " + level + " loaded");
 		Application.loadedLevel = level;
+		Program.SendAll("OnDestroy");
 		GameObject.scene.Clear();
 		Program.touching.Clear();
 		Program.started.Clear();

@@ -104,6 +104,12 @@ public class V2DInputController : MonoBehaviour
 		this.interstitial.LoadAd(request);
 	}
 
+	private void OnDestroy()
+	{
+		// Each level load makes a new interstitial, so this one is released with its scene.
+		this.interstitial.Destroy();
+	}
+
 	private void Start()
 	{
 		this.point1.SetActive(false);

@@ -25,6 +25,11 @@ namespace GoogleMobileAds.Api
 		{
 			Console.WriteLine("interstitial shown");
 		}
+
+		public void Destroy()
+		{
+			this.loaded = false;
+		}
 	}
 
 	public class AdRequest
