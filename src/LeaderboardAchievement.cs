@@ -169,7 +169,7 @@ public class LeaderboardAchievement : MonoBehaviour
 				PlayerPrefs.SetString("50_feul_tan", "done");
 			}
 		}
-		if (!menu.level_bool && GUI.Button(new Rect((float)Screen.width * 0.27f, (float)Screen.height * 0.69f, (float)Screen.width * 0.13f, (float)Screen.height * 0.26f), string.Empty, leaderguiSkin.customStyles[0]))
+		if (!menu.level_bool && GUI.Button(new Rect(Screen.width * 0.27f, Screen.height * 0.69f, Screen.width * 0.13f, Screen.height * 0.26f), string.Empty, leaderguiSkin.customStyles[0]))
 		{
 			if (!Social.localUser.authenticated)
 			{
@@ -213,8 +213,8 @@ public class LeaderboardAchievement : MonoBehaviour
 		}
 		if (!menu.level_bool)
 		{
-			GUI.DrawTexture(new Rect((float)Screen.width * 0.02f, (float)Screen.height * 0.09f, (float)Screen.width * 0.4f, (float)Screen.height * 0.3f), title);
-			if (GUI.Button(new Rect((float)Screen.width * 0.64f, (float)Screen.height * 0.69f, (float)Screen.width * 0.13f, (float)Screen.height * 0.26f), string.Empty, leaderguiSkin.customStyles[1]))
+			GUI.DrawTexture(new Rect(Screen.width * 0.02f, Screen.height * 0.09f, Screen.width * 0.4f, Screen.height * 0.3f), title);
+			if (GUI.Button(new Rect(Screen.width * 0.64f, Screen.height * 0.69f, Screen.width * 0.13f, Screen.height * 0.26f), string.Empty, leaderguiSkin.customStyles[1]))
 			{
 				if (!Social.localUser.authenticated)
 				{

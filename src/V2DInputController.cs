@@ -168,7 +168,7 @@ public class V2DInputController : MonoBehaviour
 		if (Application.platform == RuntimePlatform.Android)
 		{
 			// Scales the sideways tilt, so a tilt reading of 0.5 becomes 0.9.
-			this.h = (float)((double)Input.acceleration.x * 1.8);
+			this.h = (float)(Input.acceleration.x * 1.8);
 			this.vehicle.SetTilt(this.h);
 			int touchCount = Input.touchCount;
 			// Each touch overwrites the torque, so the last touch in the list decides. A touch
@@ -298,14 +298,14 @@ public class V2DInputController : MonoBehaviour
 	{
 		if (!V2DInputController.finish_gameover_bool && !this.ispause)
 		{
-			if (GUI.Button(new Rect((float)Screen.width * 0f, (float)Screen.height * 0.015f, (float)Screen.width * 0.3f, (float)Screen.height * 0.08f), string.Empty, this.gameplayskin.customStyles[8]))
+			if (GUI.Button(new Rect(Screen.width * 0f, Screen.height * 0.015f, Screen.width * 0.3f, Screen.height * 0.08f), string.Empty, this.gameplayskin.customStyles[8]))
 			{
 			}
 			// Progress bar width as a fraction of screen width. It reaches 0.27 when totalX equals
 			// totaldistance.
 			this.check = downfall.totalX * 0.27f / downfall.totaldistance;
 			// The check > 0 test keeps a zero or negative-width bar from being drawn.
-			if (this.check > 0f && GUI.Button(new Rect((float)Screen.width * 0.0175f, (float)Screen.height * 0.07f, (float)Screen.width * this.check, (float)Screen.height * 0.016f), string.Empty, this.gameplayskin.customStyles[9]))
+			if (this.check > 0f && GUI.Button(new Rect(Screen.width * 0.0175f, Screen.height * 0.07f, Screen.width * this.check, Screen.height * 0.016f), string.Empty, this.gameplayskin.customStyles[9]))
 			{
 			}
 			if (!V2DInputController.finish_gameover_bool && !colliders.order_bool)
@@ -324,7 +324,7 @@ public class V2DInputController : MonoBehaviour
 			{
 				V2DInputController.finish_gameover_bool = true;
 			}
-			if (GUI.Button(new Rect((float)Screen.width * 0.78f, (float)Screen.height * 0.015f, (float)Screen.width * 0.2f, (float)Screen.height * 0.13f), string.Empty, this.gameplayskin.customStyles[5]))
+			if (GUI.Button(new Rect(Screen.width * 0.78f, Screen.height * 0.015f, Screen.width * 0.2f, Screen.height * 0.13f), string.Empty, this.gameplayskin.customStyles[5]))
 			{
 			}
 			if (this.fuel < 0f)
@@ -332,18 +332,18 @@ public class V2DInputController : MonoBehaviour
 				// Above about 3.94 s left (fuel < -0.05) style 6 is used; below that, style 7.
 				if (this.fuel < -0.05f)
 				{
-					if (GUI.Button(new Rect((float)Screen.width * 0.975f, (float)Screen.height * 0.05f, (float)Screen.width * this.fuel, (float)Screen.height * 0.08f), string.Empty, this.gameplayskin.customStyles[6]))
+					if (GUI.Button(new Rect(Screen.width * 0.975f, Screen.height * 0.05f, Screen.width * this.fuel, Screen.height * 0.08f), string.Empty, this.gameplayskin.customStyles[6]))
 					{
 					}
 				}
-				else if (GUI.Button(new Rect((float)Screen.width * 0.975f, (float)Screen.height * 0.05f, (float)Screen.width * this.fuel, (float)Screen.height * 0.08f), string.Empty, this.gameplayskin.customStyles[7]))
+				else if (GUI.Button(new Rect(Screen.width * 0.975f, Screen.height * 0.05f, Screen.width * this.fuel, Screen.height * 0.08f), string.Empty, this.gameplayskin.customStyles[7]))
 				{
 				}
 			}
 		}
 		if (!V2DInputController.finish_gameover_bool && !this.ispause)
 		{
-			if (GUI.Button(new Rect((float)Screen.width * 0f, (float)Screen.height * 0.1f, (float)Screen.width * 0.05f, (float)Screen.height * 0.08f), string.Empty, this.gameplayskin.customStyles[0]) || Input.GetKeyDown(KeyCode.Escape))
+			if (GUI.Button(new Rect(Screen.width * 0f, Screen.height * 0.1f, Screen.width * 0.05f, Screen.height * 0.08f), string.Empty, this.gameplayskin.customStyles[0]) || Input.GetKeyDown(KeyCode.Escape))
 			{
 				this.ispause = true;
 				Time.timeScale = 0f;
@@ -353,15 +353,15 @@ public class V2DInputController : MonoBehaviour
 		{
 			this.rightkey.SetActive(false);
 			this.leftkey.SetActive(false);
-			GUI.DrawTexture(new Rect((float)Screen.width * 0.21f, (float)Screen.height * 0.05f, (float)Screen.width * 0.6f, (float)Screen.height * 0.9f), this.pauseBG);
-			if (GUI.Button(new Rect((float)Screen.width * 0.3f, (float)Screen.height * 0.655f, (float)Screen.width * 0.13f, (float)Screen.height * 0.22f), string.Empty, this.gameplayskin.customStyles[1]))
+			GUI.DrawTexture(new Rect(Screen.width * 0.21f, Screen.height * 0.05f, Screen.width * 0.6f, Screen.height * 0.9f), this.pauseBG);
+			if (GUI.Button(new Rect(Screen.width * 0.3f, Screen.height * 0.655f, Screen.width * 0.13f, Screen.height * 0.22f), string.Empty, this.gameplayskin.customStyles[1]))
 			{
 				Time.timeScale = 1f;
 				this.ispause = false;
 				this.rightkey.SetActive(true);
 				this.leftkey.SetActive(true);
 			}
-			if (GUI.Button(new Rect((float)Screen.width * 0.45f, (float)Screen.height * 0.655f, (float)Screen.width * 0.13f, (float)Screen.height * 0.22f), string.Empty, this.gameplayskin.customStyles[4]))
+			if (GUI.Button(new Rect(Screen.width * 0.45f, Screen.height * 0.655f, Screen.width * 0.13f, Screen.height * 0.22f), string.Empty, this.gameplayskin.customStyles[4]))
 			{
 				this.rightkey.SetActive(true);
 				this.leftkey.SetActive(true);
@@ -371,7 +371,7 @@ public class V2DInputController : MonoBehaviour
 				Time.timeScale = 1f;
 				this.ispause = false;
 			}
-			if (GUI.Button(new Rect((float)Screen.width * 0.6f, (float)Screen.height * 0.655f, (float)Screen.width * 0.13f, (float)Screen.height * 0.22f), string.Empty, this.gameplayskin.customStyles[2]))
+			if (GUI.Button(new Rect(Screen.width * 0.6f, Screen.height * 0.655f, Screen.width * 0.13f, Screen.height * 0.22f), string.Empty, this.gameplayskin.customStyles[2]))
 			{
 				Application.LoadLevel(0);
 				Time.timeScale = 1f;
@@ -388,26 +388,26 @@ public class V2DInputController : MonoBehaviour
 		{
 			this.point1.SetActive(true);
 			this.point2.SetActive(true);
-			GUI.DrawTexture(new Rect((float)Screen.width * 0.21f, (float)Screen.height * 0.05f, (float)Screen.width * 0.6f, (float)Screen.height * 0.9f), this.finishBG);
+			GUI.DrawTexture(new Rect(Screen.width * 0.21f, Screen.height * 0.05f, Screen.width * 0.6f, Screen.height * 0.9f), this.finishBG);
 			// The menu buttons appear only after once5 has run at least twice, that is, after all
 			// five stats have been revealed.
 			if (V2DInputController.i5 > 1)
 			{
-				if (GUI.Button(new Rect((float)Screen.width * 0.3f, (float)Screen.height * 0.655f, (float)Screen.width * 0.13f, (float)Screen.height * 0.22f), string.Empty, this.gameplayskin.customStyles[3]))
+				if (GUI.Button(new Rect(Screen.width * 0.3f, Screen.height * 0.655f, Screen.width * 0.13f, Screen.height * 0.22f), string.Empty, this.gameplayskin.customStyles[3]))
 				{
 					Time.timeScale = 1f;
 					this.ispause = false;
 					V2DInputController.finish_gameover_bool = false;
 					Application.LoadLevel(Application.loadedLevel + 1);
 				}
-				if (GUI.Button(new Rect((float)Screen.width * 0.45f, (float)Screen.height * 0.655f, (float)Screen.width * 0.13f, (float)Screen.height * 0.22f), string.Empty, this.gameplayskin.customStyles[4]))
+				if (GUI.Button(new Rect(Screen.width * 0.45f, Screen.height * 0.655f, Screen.width * 0.13f, Screen.height * 0.22f), string.Empty, this.gameplayskin.customStyles[4]))
 				{
 					Application.LoadLevel(Application.loadedLevel);
 					Time.timeScale = 1f;
 					this.ispause = false;
 					V2DInputController.finish_gameover_bool = false;
 				}
-				if (GUI.Button(new Rect((float)Screen.width * 0.6f, (float)Screen.height * 0.655f, (float)Screen.width * 0.13f, (float)Screen.height * 0.22f), string.Empty, this.gameplayskin.customStyles[2]))
+				if (GUI.Button(new Rect(Screen.width * 0.6f, Screen.height * 0.655f, Screen.width * 0.13f, Screen.height * 0.22f), string.Empty, this.gameplayskin.customStyles[2]))
 				{
 					Application.LoadLevel(0);
 					this.ispause = false;
@@ -422,17 +422,17 @@ public class V2DInputController : MonoBehaviour
 		}
 		if (V2DInputController.finish_gameover_bool && !finish.finishbool)
 		{
-			GUI.DrawTexture(new Rect((float)Screen.width * 0.21f, (float)Screen.height * 0.05f, (float)Screen.width * 0.6f, (float)Screen.height * 0.9f), this.gameoverBG);
+			GUI.DrawTexture(new Rect(Screen.width * 0.21f, Screen.height * 0.05f, Screen.width * 0.6f, Screen.height * 0.9f), this.gameoverBG);
 			if (V2DInputController.i5 > 1)
 			{
-				if (GUI.Button(new Rect((float)Screen.width * 0.37f, (float)Screen.height * 0.655f, (float)Screen.width * 0.13f, (float)Screen.height * 0.22f), string.Empty, this.gameplayskin.customStyles[4]))
+				if (GUI.Button(new Rect(Screen.width * 0.37f, Screen.height * 0.655f, Screen.width * 0.13f, Screen.height * 0.22f), string.Empty, this.gameplayskin.customStyles[4]))
 				{
 					Application.LoadLevel(Application.loadedLevel);
 					Time.timeScale = 1f;
 					this.ispause = false;
 					V2DInputController.finish_gameover_bool = false;
 				}
-				if (GUI.Button(new Rect((float)Screen.width * 0.53f, (float)Screen.height * 0.655f, (float)Screen.width * 0.13f, (float)Screen.height * 0.22f), string.Empty, this.gameplayskin.customStyles[2]))
+				if (GUI.Button(new Rect(Screen.width * 0.53f, Screen.height * 0.655f, Screen.width * 0.13f, Screen.height * 0.22f), string.Empty, this.gameplayskin.customStyles[2]))
 				{
 					Application.LoadLevel(0);
 					this.ispause = false;
@@ -456,26 +456,26 @@ public class V2DInputController : MonoBehaviour
 			if (this.finish_gameover >= 1)
 			{
 				base.Invoke("once2", 0.4f);
-				GUI.Label(new Rect((float)Screen.width * 0.55f, (float)Screen.height * 0.27f, (float)(Screen.width * 10), (float)(Screen.height * 10)), "<color=black><size=35>" + PlayerPrefs.GetInt("bestscore") + "</size></color>");
+				GUI.Label(new Rect(Screen.width * 0.55f, Screen.height * 0.27f, Screen.width * 10, Screen.height * 10), "<color=black><size=35>" + PlayerPrefs.GetInt("bestscore") + "</size></color>");
 			}
 			if (this.finish_gameover >= 2)
 			{
 				base.Invoke("once3", 0.4f);
-				GUI.Label(new Rect((float)Screen.width * 0.56f, (float)Screen.height * 0.34f, (float)(Screen.width * 10), (float)(Screen.height * 10)), "<color=black><size=35>" + PlayerPrefs.GetInt("totaljumps") + "</size></color>");
+				GUI.Label(new Rect(Screen.width * 0.56f, Screen.height * 0.34f, Screen.width * 10, Screen.height * 10), "<color=black><size=35>" + PlayerPrefs.GetInt("totaljumps") + "</size></color>");
 			}
 			if (this.finish_gameover >= 3)
 			{
 				base.Invoke("once4", 0.4f);
-				GUI.Label(new Rect((float)Screen.width * 0.55f, (float)Screen.height * 0.41f, (float)(Screen.width * 10), (float)(Screen.height * 10)), "<color=black><size=35>" + PlayerPrefs.GetFloat("maximum_jump") + "</size></color>");
+				GUI.Label(new Rect(Screen.width * 0.55f, Screen.height * 0.41f, Screen.width * 10, Screen.height * 10), "<color=black><size=35>" + PlayerPrefs.GetFloat("maximum_jump") + "</size></color>");
 			}
 			if (this.finish_gameover >= 4)
 			{
 				base.Invoke("once5", 0.4f);
-				GUI.Label(new Rect((float)Screen.width * 0.55f, (float)Screen.height * 0.48f, (float)(Screen.width * 10), (float)(Screen.height * 10)), "<color=black><size=35>" + PlayerPrefs.GetInt("total_x_distance") + "</size></color>");
+				GUI.Label(new Rect(Screen.width * 0.55f, Screen.height * 0.48f, Screen.width * 10, Screen.height * 10), "<color=black><size=35>" + PlayerPrefs.GetInt("total_x_distance") + "</size></color>");
 			}
 			if (this.finish_gameover >= 5)
 			{
-				GUI.Label(new Rect((float)Screen.width * 0.55f, (float)Screen.height * 0.55f, (float)(Screen.width * 10), (float)(Screen.height * 10)), "<color=black><size=35>" + PlayerPrefs.GetFloat("max_air_time") + "</size></color>");
+				GUI.Label(new Rect(Screen.width * 0.55f, Screen.height * 0.55f, Screen.width * 10, Screen.height * 10), "<color=black><size=35>" + PlayerPrefs.GetFloat("max_air_time") + "</size></color>");
 			}
 		}
 	}
