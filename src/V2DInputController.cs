@@ -5,7 +5,7 @@ public class V2DInputController : MonoBehaviour
 {
 	private float v;
 
-	private float check;
+	private float progress;
 
 	private float h;
 
@@ -303,9 +303,9 @@ public class V2DInputController : MonoBehaviour
 			}
 			// Progress bar width as a fraction of screen width. It reaches 0.27 when totalX equals
 			// totaldistance.
-			this.check = downfall.totalX * 0.27f / downfall.totaldistance;
-			// The check > 0 test keeps a zero or negative-width bar from being drawn.
-			if (this.check > 0f && GUI.Button(new Rect(Screen.width * 0.0175f, Screen.height * 0.07f, Screen.width * this.check, Screen.height * 0.016f), string.Empty, this.gameplayskin.customStyles[9]))
+			this.progress = downfall.totalX * 0.27f / downfall.totaldistance;
+			// The progress > 0 test keeps a zero or negative-width bar from being drawn.
+			if (this.progress > 0f && GUI.Button(new Rect(Screen.width * 0.0175f, Screen.height * 0.07f, Screen.width * this.progress, Screen.height * 0.016f), string.Empty, this.gameplayskin.customStyles[9]))
 			{
 			}
 			if (!V2DInputController.finish_gameover_bool && !colliders.order_bool)
